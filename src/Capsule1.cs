@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Capsule1 : MonoBehaviour
+{
+    
+    
+
+    // Update is called once per frame
+    void Update()
+    {
+        // There is no distance check, so any E press while this component runs starts the fade.
+        if (Input.GetKeyDown(KeyCode.E))
+        {
+            FadeInOut.instance.SceneFadeInOut("SampleScene3");
+        }
+
+
+    }
+}

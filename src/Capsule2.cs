@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Capsule2 : MonoBehaviour
+{
+    
+    void Update()
+    {
+        // There is no distance check, so any E press while this component runs starts the fade.
+        if (Input.GetKeyDown(KeyCode.E))
+        {
+            FadeInOut.instance.SceneFadeInOut("SampleScene2");
+        }
+
+
+    }
+}
