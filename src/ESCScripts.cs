@@ -25,7 +25,7 @@ public class ESCScripts : MonoBehaviour
                 // A timeScale of 0 freezes physics and time-based animation while the panel is
                 // open.
                 Time.timeScale = 0;
-                // -80 dB mutes the exposed MainVolume parameter; resuming sets it to -15.
+                // -80 dB mutes the exposed MainVolume parameter; resuming sets it back to -10.
                 audioMixer.SetFloat("MainVolume", -80);
             }
         }
@@ -35,7 +35,7 @@ public class ESCScripts : MonoBehaviour
             selectPanel.SetActive(false);
             menuKeys = true;
             Time.timeScale = 1;
-            audioMixer.SetFloat("MainVolume", -15);
+            audioMixer.SetFloat("MainVolume", -10);
         }
         
     }

@@ -43,8 +43,7 @@ public class Enemy_robort1 : MonoBehaviour
         { 
             if (Chang>Jing)
             {
-                // timeScale stays 0 until something sets it back to 1, even after the scene
-                // changes.
+                // FadeInOut sets timeScale back to 1 when it loads the scene.
                 Time.timeScale = 0;  
                 FadeInOut.instance.SceneFadeInOut("SampleScene4");
             }

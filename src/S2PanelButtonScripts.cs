@@ -18,7 +18,7 @@ public class S2PanelButtonScripts : MonoBehaviour
         audioMixer.SetFloat("MainVolume", -80);
     }
     /// <summary>
-    /// timeScale is not reset here, so leaving while paused keeps it at 0.
+    /// timeScale is not reset here; FadeInOut sets it back to 1 when it loads the menu.
     /// </summary>
     public void SetMainMenuButtonOn()
     {
@@ -29,7 +29,7 @@ public class S2PanelButtonScripts : MonoBehaviour
         Application.Quit();
     }
     /// <summary>
-    /// Resume sets the volume to -10 dB, while ESCScripts uses -15.
+    /// Resume sets the volume back to -10 dB, as Escape does in ESCScripts.
     /// </summary>
     public void setSelectPanelOff()
     {
