@@ -40,7 +40,8 @@ void Build()
         if (FadeInOut.instance == null)
         {
             var fade = Make("FadeInOut");
-            fade.AddComponent<CanvasGroup>();
+            // The menu opens clear; the overlay darkens only when a scene change starts.
+            fade.AddComponent<CanvasGroup>().alpha = 0;
             fade.AddComponent<FadeInOut>();
         }
         Make("Menu").AddComponent<Menu>().warning = Make("warning", false);
@@ -128,11 +129,11 @@ while (!Application.quitRequested && (line = Console.ReadLine()) != null)
     Move();
 
     string scene = SceneManager.GetActiveScene().name;
+    if (scene != builtScene)
+        Build();
     string volume = mixer.GetFloat("MainVolume", out float value) ? value.ToString() : "-";
     Console.WriteLine(player == null
         ? $"{scene} timeScale {Time.timeScale} MainVolume {volume}"
         : $"{scene} player {player.transform.position} camera {camera.transform.position} timeScale {Time.timeScale} " +
           $"MainVolume {volume} {Flags(player.GetComponent<Animator>())}");
-    if (scene != builtScene)
-        Build();
 }
