@@ -73,6 +73,7 @@ public class playerController : MonoBehaviour
 
     void SwitchAnim()
     {
+        bool wasIdle = anim.GetBool("idle");
         anim.SetBool("idle", false);
 
 
@@ -100,13 +101,11 @@ public class playerController : MonoBehaviour
                 anim.SetBool("falling", true);
             }
         }
-        else if (anim.GetBool("idle"))
+        else if (wasIdle && rb.velocity.y < 0)
         {
-            if (rb.velocity.y < 0)
-            {
-                anim.SetBool("idle", false);
-                anim.SetBool("falling", true);
-            }
+            // Leaving the ground without a jump turns idle into a fall.
+            anim.SetBool("idle", false);
+            anim.SetBool("falling", true);
         }
         else if (rb.velocity.y >= 0 && coll.IsTouchingLayers(ground)) 
         {

@@ -44,6 +44,12 @@ public class PlayerTests : Harness
         Step();
         Assert.False(anim.GetBool("falling"));
         Assert.True(anim.GetBool("idle"));
+
+        player.coll.touchingLayers = 0;
+        body.velocity = new Vector2(6, -1);
+        Step();
+        Assert.False(anim.GetBool("idle"));
+        Assert.True(anim.GetBool("falling"));
     }
 
     [Fact]
