@@ -40,24 +40,24 @@ public class playerController : MonoBehaviour
     }
     void Movement()
     {
-        // hor is smoothed and sets speed; haor is raw -1, 0 or 1 and sets facing and the running
-        // parameter.
-        float hor = Input.GetAxis("Horizontal");
-        float haor = Input.GetAxisRaw("Horizontal");
+        // horizontal is smoothed and sets speed; rawHorizontal is -1, 0 or 1 and sets facing and
+        // the running parameter.
+        float horizontal = Input.GetAxis("Horizontal");
+        float rawHorizontal = Input.GetAxisRaw("Horizontal");
 
         // With zero input the x velocity is left as it is, so friction alone slows the body.
-        if (hor != 0)
+        if (horizontal != 0)
         {
             // Time.deltaTime here is the fixed step: a speed of 300 at 0.02 gives 6 units per
             // second at full input.
-            rb.velocity = new Vector2(hor * speed * Time.deltaTime, rb.velocity.y);
-            anim.SetFloat("running", Mathf.Abs(haor));
+            rb.velocity = new Vector2(horizontal * speed * Time.deltaTime, rb.velocity.y);
+            anim.SetFloat("running", Mathf.Abs(rawHorizontal));
         }
 
-        if (haor != 0)
+        if (rawHorizontal != 0)
         {
             // Flips the sprite by setting the x scale to -1 or 1.
-            transform.localScale = new Vector3(haor, 1, 1);
+            transform.localScale = new Vector3(rawHorizontal, 1, 1);
         }
         // A jump needs ground contact and y speed of zero or more; while both hold, a held Jump
         // applies again each step.
