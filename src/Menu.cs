@@ -5,7 +5,7 @@ using BayatGames.SaveGameFree;
 public class Menu : MonoBehaviour
 {
     /// <summary>
-    /// The save key for the start position written by DeleteData.
+    /// The save key for the start position written by SaveStartPosition.
     /// </summary>
     private string identifier = "playerPosition";
 
@@ -29,7 +29,7 @@ public class Menu : MonoBehaviour
             
             FadeInOut.instance.SceneFadeInOut("SampleSceneStart");
             // Resets the saved position to the start point; SceneNumber is left as it is.
-            DeleteData();
+            SaveStartPosition();
         }
         
     }
@@ -38,7 +38,7 @@ public class Menu : MonoBehaviour
         
         FadeInOut.instance.SceneFadeInOut("SampleSceneStart");
         // Starts over without checking for a save; only the position is overwritten.
-        DeleteData();
+        SaveStartPosition();
 
     }
     public void Exit()
@@ -69,7 +69,7 @@ public class Menu : MonoBehaviour
             }
            
         }
-    void DeleteData()
+    void SaveStartPosition()
     {
         PlayerData data = new PlayerData();
 

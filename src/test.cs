@@ -38,7 +38,7 @@ public class test : MonoBehaviour
         }
         if (Input.GetKeyDown(KeyCode.G))
         {
-            DeleteData();
+            SaveStartPosition();
         }
     }
 
@@ -97,10 +97,9 @@ public class test : MonoBehaviour
     }
 
     /// <summary>
-    /// Overwrites rather than deletes the key, so the player stays where they are now and the next
-    /// GetData places them at the level start.
+    /// The player stays where they are now; the next GetData places them at the level start.
     /// </summary>
-    void DeleteData()
+    void SaveStartPosition()
     {
         PlayerData data = new PlayerData();
 
