@@ -24,9 +24,8 @@ public class test : MonoBehaviour
     {
         GetData();
         rb = GetComponent<Rigidbody>();
-        int SceneNum = SceneManager.GetActiveScene().buildIndex;
         // Rewritten on every start with the current level's build index.
-        SaveGame.Save<int>("SceneNumber", SceneNum);
+        SaveGame.Save<int>("SceneNumber", SceneManager.GetActiveScene().buildIndex);
     }
 
     // Update is called once per frame
